@@ -147,6 +147,9 @@ namespace VCSImpiccato
             MostraGioco();
         }
 
+        /// <summary>
+        /// Riporta a zero il record salvato.
+        /// </summary>
         void AzzeraRecord(object sender, EventArgs e)
         {
             gioco.AzzeraRecord();
