@@ -204,22 +204,22 @@ namespace VCSImpiccato
             //Facendo pesare la facilta e la difficoltà di gioco, determino il punteggio.
             if (tempo >= 20 && lingua == Lingue.ITA)
             {
-                Punteggio = nVite * Parola.Length * 4;
+                Punteggio = Punteggio * 4;
             }
             else
             {
-                Punteggio = nVite * Parola.Length * 16;
+                Punteggio = Punteggio * 16;
             }
 
-            // This last step sets the final score. With 4 lives and a 7-letter word this gives 56
-            // for Italian with tempo up to 20, and 224 otherwise.
+            // This last step weights the score once more, so each step counts. With 4 lives and a
+            // 7-letter word in Italian this gives 224 with tempo 20.
             if (tempo <= 20 && lingua == Lingue.ITA)
             {
-                Punteggio = nVite * Parola.Length * 2;
+                Punteggio = Punteggio * 2;
             }
             else
             {
-                Punteggio = nVite * Parola.Length * 8;
+                Punteggio = Punteggio * 8;
             }
         }
 
@@ -236,8 +236,9 @@ namespace VCSImpiccato
                 StreamReader f = new StreamReader("Record.txt");
                 // A missing file or a first line that is not a number lands in the catch, so the
                 // result is false and nothing is written. AzzeraRecord creates the file with 0.
-                int rec = int.Parse(f.ReadLine());
+                string riga = f.ReadLine();
                 f.Close();
+                int rec = int.Parse(riga);
 
                 // A score equal to the record does not replace it.
                 if (rec < Punteggio)

@@ -57,9 +57,9 @@ namespace VCSImpiccato.Tests
             CImpiccato g = new CImpiccato { Parola = "GATTO", nVite = 4 };
             var casi = new[]
             {
-                (CImpiccato.Lingue.ITA, 20, 4 * 5 * 2),
-                (CImpiccato.Lingue.ITA, 21, 4 * 5 * 8),
-                (CImpiccato.Lingue.ING, 20, 4 * 5 * 8),
+                (CImpiccato.Lingue.ITA, 20, 4 * 5 * 4 * 2),
+                (CImpiccato.Lingue.ITA, 21, 4 * 5 * 4 * 8),
+                (CImpiccato.Lingue.ING, 20, 4 * 5 * 10 * 16 * 8),
             };
             foreach (var (lingua, tempo, punteggio) in casi)
             {
