@@ -259,8 +259,7 @@ namespace VCSImpiccato
         public void AzzeraRecord()
         {
             StreamWriter fout = new StreamWriter("Record.txt");
-            int record = 0;
-            fout.WriteLine(record);
+            fout.WriteLine(0);
             fout.Close();
         }
 
@@ -277,8 +276,6 @@ namespace VCSImpiccato
             int i;
             string app;
             bool presente = false;
-            
-            app = "";
 
             app = ParolaNascosta;
             ParolaNascosta = "";
